@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// Main menu controller: cycles through the three car previews, stores the chosen car, shows which
