@@ -31,9 +31,9 @@ public class GlowCubeCar3 : MonoBehaviour
 		if (col.gameObject.tag == "GloCube")
 		{
 			GloCube[EnableCubes].SetActive(false);
-			// Touching the last cube indexes past the end and throws; the final cube must not
-			// carry the "GloCube" tag, or the array needs a spare entry.
-			GloCube[EnableCubes + 1].SetActive(true);
+			// After the last cube there is none to show.
+			if (EnableCubes + 1 < length)
+				GloCube[EnableCubes + 1].SetActive(true);
 			EnableCubes++;
 		}
 	}

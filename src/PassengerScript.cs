@@ -80,7 +80,7 @@ public class PassengerScript : MonoBehaviour {
             transform.parent = bus.transform;
             gameObject.SetActive(false);
             
-        }else if(Femalecollision.DropPassenger)
+        }else if(Gender == gender.Female ? Femalecollision.DropPassenger : MaleCollision.DropPassenger)
         {
 
             if (Gender == gender.Female)

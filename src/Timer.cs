@@ -16,9 +16,9 @@ public class Timer : MonoBehaviour {
         startTime -= Time.deltaTime;
 
 
-        // Example: 75.4 gives "1:15"; seconds are not zero-padded.
+        // Example: 65.4 gives "1:05" and 59.6 gives "0:59": whole seconds, in two digits.
         string minutes = ((int)startTime / 60).ToString();
-        string seconds = (startTime % 60).ToString("f0");
+        string seconds = ((int)startTime % 60).ToString("00");
 
         timeText.text = minutes + ":" + seconds;
         if (startTime <= 0.0f)

@@ -28,7 +28,7 @@ public class levelcomplete : MonoBehaviour {
             // timeScale 0 freezes physics and scaled time for the rest of the scene.
             Time.timeScale = 0;
             levelcomp.SetActive(true);
-            // Stores 1 under "levelN" for levels 1 to 9; any other LevelSelected value stores
+            // Stores 1 under "levelN" for levels 1 to 12; any other LevelSelected value stores
             // nothing.
             if (MainMenu.LevelSelected == 1)
             {
@@ -65,6 +65,18 @@ public class levelcomplete : MonoBehaviour {
             if (MainMenu.LevelSelected == 9)
             {
                 PlayerPrefs.SetInt("level9", 1);
+            }
+            if (MainMenu.LevelSelected == 10)
+            {
+                PlayerPrefs.SetInt("level10", 1);
+            }
+            if (MainMenu.LevelSelected == 11)
+            {
+                PlayerPrefs.SetInt("level11", 1);
+            }
+            if (MainMenu.LevelSelected == 12)
+            {
+                PlayerPrefs.SetInt("level12", 1);
             }
         }
 
