@@ -164,7 +164,6 @@ public static class Game
 		var p = o.AddComponent<PassengerScript>();
 		p.Gender = gender;
 		p.speedMoving = 2;
-		p.disappearAfter = 3;
 		p.busDoor = new Transform[2];
 		p.enabled = false;
 		return p;
