@@ -21,14 +21,14 @@ public class fail : MonoBehaviour {
 		}
 	}
 
-	public void OnTriggerEnter(Collider abc)
+	public void OnTriggerEnter(Collider other)
 	{
-		if (abc.gameObject.tag == "malevoice")
+		if (other.gameObject.tag == "malevoice")
 		{
 			malevoice.SetActive(true);
 		}
 		
-		if (abc.gameObject.tag == "femalevoice")
+		if (other.gameObject.tag == "femalevoice")
 		{
 			femalevoice.SetActive(true);
 		}
