@@ -18,7 +18,6 @@ public class Gameply_Menu : MonoBehaviour
     public GameObject Lev_11;
     public GameObject Lev_12;
     public GameObject[] Player;
-    int i;
     // Use this for initialization
     void Start()
     {
